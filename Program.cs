@@ -6,6 +6,9 @@ Program.Load(File.ReadAllLines(args[0]), line, electricity);
 var start = new Vector3(float.Parse(args[1]), 0, float.Parse(args[2]));
 line.OnNext(start);
 Spread();
+for (var i = 0; i < 60; i++)
+    MonoBehaviour.Frame(0.1f);
+Spread();
 
 void Spread()
 {

@@ -27,6 +27,7 @@ public class TestCube2 : MonoBehaviour
                                 return;
                             }
                             isCheck = true;
+                            StartCoroutine(ElectOff());
                             // Recorded before spreading, so the list follows reach order.
                             ev.CubeList.Add(this);
                             GetComponent<Renderer>().material.color=Color.red;

@@ -34,6 +34,18 @@ public class CubeTests
         var positions = reached.Select(cube => cube.transform.position);
         Assert.Equal("22 12 02 01 00 21", string.Join(" ", positions.Select(p => $"{p.x}{p.z}")));
         Assert.All(reached, cube => Assert.Equal(Color.red, cube.GetComponent<Renderer>().material.color));
-        Assert.Equal(string.Concat(positions.Select(p => p + "\n")), output.ToString());
+        Assert.Equal(string.Concat(positions.Select(p => p + "\n")), output.ToString().Replace("消えるよ\n", ""));
+    }
+
+    [Fact]
+    public void MarkClearsAfterFiveSeconds()
+    {
+        Program.Load(new[] { "##" }, new Subject<Vector3>(), electricity);
+        var first = Send(0, 0);
+        MonoBehaviour.Frame(4.9f);
+        Assert.Empty(Send(0, 0));
+        MonoBehaviour.Frame(0.2f);
+        MonoBehaviour.Frame(0);
+        Assert.Equal(first, Send(0, 0));
     }
 }
