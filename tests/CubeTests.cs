@@ -28,9 +28,11 @@ public class CubeTests
     public void SpreadIsDepthFirstAndLogged()
     {
         Program.Load(new[] { "#..#", "#.#.", "###." }, new Subject<Vector3>(), electricity);
+        var stdout = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
         var reached = Send(2, 2);
+        Console.SetOut(stdout);
         var positions = reached.Select(cube => cube.transform.position);
         Assert.Equal("22 12 02 01 00 21", string.Join(" ", positions.Select(p => $"{p.x}{p.z}")));
         Assert.All(reached, cube => Assert.Equal(Color.red, cube.GetComponent<Renderer>().material.color));
