@@ -48,7 +48,7 @@ public class TestCube2 : MonoBehaviour
                             {
                                 if(ev.Position.z==1)
                                 {
-                                    foreach(var cube in ev._cubeList)
+                                    foreach(var cube in ev.CubeList)
                                     {
                                         Debug.Log(cube.transform.position);
                                     }
